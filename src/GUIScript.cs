@@ -8,14 +8,16 @@ public class GUIScript : MonoBehaviour {
 
     public TextMesh mph;
 
+    private CarMonitor[] cars;
+
 	public GUIScript () {
 	
 	}
 	
 	// Use this for initialization
 	void Start () {
-
-    
+        cars = (CarMonitor[]) FindObjectsOfType(typeof(CarMonitor));
+        initLeaderboard(cars.Length);
 	}
 	
 	// Update is called once per frame
@@ -23,6 +25,9 @@ public class GUIScript : MonoBehaviour {
     {
         // Rounds speed to a whole number, with no decimal point shown.
         mph.text = string.Format("{0:0.}", carMonitor.speed);
+        // Furthest along first.
+        System.Array.Sort(cars, (a, b) => b.far.CompareTo(a.far));
+        changeOrder(cars);
     }
 
     /// <summary>

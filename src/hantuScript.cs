@@ -54,7 +54,7 @@ public class hantuScript : MonoBehaviour {
 			}else{
 				// Once attack is set, it turns toward it and moves 0.8 units per frame.
 				transform.LookAt(attack);
-				transform.Translate((attack.position-transform.position).normalized*0.8f);
+				transform.Translate((attack.position-transform.position).normalized*0.8f, Space.World);
 			}
 		}
 		
