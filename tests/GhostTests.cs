@@ -27,7 +27,7 @@ public class GhostTests : SceneTest
 		Engine.Step(0.02f);
 		GameObject spawned = spawner.spawned;
 		Assert.Equal("Hantu", spawned.name);
-		while (spawner.spawned != null)
+		for (int i = 0; i < 200 && spawner.spawned != null; i++)
 			Engine.Step(0.02f);
 		Assert.Equal(new[] { spawned }, ghosts.hantu);
 		Assert.Equal(car.transform, spawned.GetComponent<hantuScript>().target);

@@ -53,7 +53,7 @@ public class TrackTests : SceneTest
 		ai.gameObject.AddComponent<CarRespawnAfterFall>();
 		Engine.Run(0.9f);
 		Assert.Equal(0, ai.transform.position.y);
-		while (ai.transform.position.y == 0)
+		for (int i = 0; i < 10 && ai.transform.position.y == 0; i++)
 			Engine.Step(0.02f);
 		Assert.Equal(1.02f, Time.time, 3);
 		Assert.Equal(new Vector3(0, 2, 0), ai.transform.position);
@@ -87,12 +87,14 @@ public class TrackTests : SceneTest
 	{
 		Transform track = Track(0, 0, 0, 20, 0, 40);
 		Box<StartFinish>(Make("StartFinish", 0, 0), 6);
-		GameObject car = Car("Player", 0, 0);
+		GameObject car = Car("Player", 0, -10);
 		car.AddComponent<PlayerWaypoint>().waypoints = track;
 		CarMonitor monitor = car.AddComponent<CarMonitor>();
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
 		Engine.Run(1);
 		Assert.Equal(36, monitor.speed, 3);
+		Assert.Equal(0, monitor.lap);
+		Engine.Run(1);
 		Assert.Equal(1, monitor.lap);
 		Assert.Equal(9.8f, monitor.far, 3);
 		car.transform.position = new Vector3(0, 0, -8);

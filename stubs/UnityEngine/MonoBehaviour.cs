@@ -44,11 +44,6 @@ namespace UnityEngine
 
 		public void StartCoroutine (IEnumerator routine)
 		{
-			Resume (routine);
-		}
-
-		void Resume (IEnumerator routine)
-		{
 			if (!routine.MoveNext ())
 				return;
 			WaitForSeconds wait = routine.Current as WaitForSeconds;
@@ -63,7 +58,7 @@ namespace UnityEngine
 					Call (i.Key);
 			foreach (Routine r in routines.ToArray ())
 				if (r.frame < Engine.frame && r.at <= Engine.now + 1e-4 && routines.Remove (r))
-					Resume (r.body);
+					StartCoroutine (r.body);
 		}
 
 		internal object Call (string message, params object[] args)

@@ -78,10 +78,6 @@ namespace UnityEngine
 		public static bool operator != (Object a, Object b) { return !(a == b); }
 
 		public static implicit operator bool (Object o) { return o != null; }
-
-		public override bool Equals (object o) { return base.Equals (o); }
-
-		public override int GetHashCode () { return base.GetHashCode (); }
 	}
 
 	public class GameObject : Object
