@@ -132,8 +132,7 @@ namespace UnityEngine
 			Triggers ();
 			Send ("OnGUI");
 			foreach (GameObject g in GameObject.doomed) {
-				if (g.transform.parentTransform != null)
-					g.transform.parentTransform.children.Remove (g.transform);
+				g.transform.parent = null;
 				Doom (g);
 			}
 			GameObject.doomed.Clear ();

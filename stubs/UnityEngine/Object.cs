@@ -33,12 +33,9 @@ namespace UnityEngine
 			GameObject copy = new GameObject (original.name);
 			copy.tag = original.tag;
 			copy.activeSelf = original.activeSelf;
+			copy.transform.parent = parent;
 			copy.transform.localPosition = original.transform.localPosition;
 			copy.transform.localRotation = original.transform.localRotation;
-			if (parent != null) {
-				copy.transform.parentTransform = parent;
-				parent.children.Add (copy.transform);
-			}
 			foreach (Component c in original.components) {
 				if (c is Transform)
 					continue;
