@@ -49,9 +49,9 @@ public class SpawnerScript : MonoBehaviour {
 		float r = Random.Range(0, totalPosibility);
 		float i = posibles[0];
 		int idx = 0;
-		// Picks the first index whose running sum exceeds r; with hai 2, 7, 10 an r of 6.5 picks
-		// index 1.
-		for(; idx < posibles.Length && hai[idx]<=r; idx++);
+		// Picks the first index whose running sum exceeds r, else the last; with hai 2, 7, 10 an r
+		// of 6.5 picks index 1, and an r of 10 index 2.
+		for(; idx < posibles.Length - 1 && hai[idx]<=r; idx++);
 		spawned = (GameObject)Instantiate(objects[idx]);
 		spawned.name = objects[idx].name;
 		spawned.transform.parent = transform;

@@ -17,7 +17,7 @@ public class firefliesScript : MonoBehaviour {
 				// the target.
 				if((targetPos-transform.localPosition).magnitude < 0.1)
 				{
-					targetPos = new Vector3(Random.Range(posAwal.x, distance),Random.Range(posAwal.y, distance),Random.Range(posAwal.z, distance));
+					targetPos = new Vector3(Random.Range(posAwal.x, posAwal.x+distance),Random.Range(posAwal.y, posAwal.y+distance),Random.Range(posAwal.z, posAwal.z+distance));
 				}else{
 					transform.localPosition = Vector3.Lerp(transform.localPosition,targetPos,Time.deltaTime*2);
 				}
