@@ -14,18 +14,18 @@ public class SpawnerScript : MonoBehaviour {
 	
 	private bool ready = true;
 	
-	private IList<int> hai = new List<int>(); 
+	private IList<int> runningSums = new List<int>(); 
 	
 	
 	// Use this for initialization
 	void Start () {
-		// hai keeps running sums of the weights: weights 2, 5, 3 give hai 2, 7, 10 and a total of
-		// 10.
+		// runningSums keeps running sums of the weights: weights 2, 5, 3 give runningSums 2, 7, 10
+		// and a total of 10.
 		int kemarin = 0;
 		for(int i = 0;i < posibles.Length;i++){
 			totalPosibility += posibles[i];
-			hai.Add(posibles[i]+kemarin);
-			 kemarin = hai[i];
+			runningSums.Add(posibles[i]+kemarin);
+			 kemarin = runningSums[i];
 		}
 	}
 	
@@ -47,11 +47,10 @@ public class SpawnerScript : MonoBehaviour {
 	public void Spawn(){
 		
 		float r = Random.Range(0, totalPosibility);
-		float i = posibles[0];
 		int idx = 0;
-		// Picks the first index whose running sum exceeds r, else the last; with hai 2, 7, 10 an r
-		// of 6.5 picks index 1, and an r of 10 index 2.
-		for(; idx < posibles.Length - 1 && hai[idx]<=r; idx++);
+		// Picks the first index whose running sum exceeds r, else the last; with runningSums 2, 7, 10
+		// an r of 6.5 picks index 1, and an r of 10 index 2.
+		for(; idx < posibles.Length - 1 && runningSums[idx]<=r; idx++);
 		spawned = (GameObject)Instantiate(objects[idx]);
 		spawned.name = objects[idx].name;
 		spawned.transform.parent = transform;
