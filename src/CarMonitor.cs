@@ -10,7 +10,7 @@ public class CarMonitor : MonoBehaviour {
 	private bool isPlayer;
 
 	private CarFollowWayPoints cwp;
-	private PlayerWaypoint ppp;
+	private PlayerWaypoint pwp;
 	private float farBefore = 0;
 
 
@@ -20,7 +20,7 @@ public class CarMonitor : MonoBehaviour {
 		// A car without CarFollowWayPoints is treated as the player and reads PlayerWaypoint
 		// instead.
 		if(!cwp){
-			ppp = GetComponent<PlayerWaypoint>();
+			pwp = GetComponent<PlayerWaypoint>();
 			isPlayer = true;
 		}
 
@@ -33,8 +33,8 @@ public class CarMonitor : MonoBehaviour {
 		speed = Mathf.Abs(Vector3.Dot(rigidbody.velocity, transform.forward))*3.6f;
 		if (isPlayer) {
 			far = 
-				(transform.position - ppp.waypoints.GetChild (ppp.currentWaypoint).position).magnitude 
-					+ ppp.waypoints.GetChild(ppp.currentWaypoint).GetComponent<WayPointsValue>().far 
+				(transform.position - pwp.waypoints.GetChild (pwp.currentWaypoint).position).magnitude 
+					+ pwp.waypoints.GetChild(pwp.currentWaypoint).GetComponent<WayPointsValue>().far 
 					+ farBefore;
 		}else{
 			// At waypoint 0, far keeps its last value.

@@ -23,9 +23,9 @@ public class PlayerWaypoint : MonoBehaviour {
 		// R puts the car back at its last passed waypoint, 2 units up, with that waypoint's
 		// rotation.
 		if(Input.GetKeyDown("r")){
-			Vector3 far = transforms[currentWaypoint];
-			far.y+=2;
-			transform.position = far;
+			Vector3 position = transforms[currentWaypoint];
+			position.y+=2;
+			transform.position = position;
 			transform.rotation = waypoints.GetChild(currentWaypoint).transform.rotation;
 		}
 	}
