@@ -5,10 +5,6 @@ public class CarRespawnAfterFall : MonoBehaviour {
 	
 	public float secondsToRespawn = 1;
 	
-	public CarRespawnAfterFall()
-	{
-	}
-	
 	void Start(){
 		
 		

@@ -10,10 +10,6 @@ public class GUIScript : MonoBehaviour {
 
     private CarMonitor[] cars;
 
-	public GUIScript () {
-	
-	}
-	
 	// Use this for initialization
 	void Start () {
         cars = (CarMonitor[]) FindObjectsOfType(typeof(CarMonitor));
